@@ -16,8 +16,8 @@ public class ButtonController : MonoBehaviour {
 
 
 	void StartGame(){
-		// The scene name must match the build settings entry exactly, including its letter case.
-		Application.LoadLevel ("GamePLayScene");
+		// The scene's name, letter case included, as MainGameScript.goNextLevel loads it.
+		Application.LoadLevel ("GamePlayScene");
 	}
 	
 	// Update is called once per frame

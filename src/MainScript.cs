@@ -11,6 +11,8 @@ public class MainScript : MonoBehaviour
 	public string tapJoyAppId = string.Empty;
 	public string tapJoyAppSecret = string.Empty;
 	public bool isAmazon = false;
+	// The ad-settings server; empty keeps ServerConnect's own address.
+	public string adServerUrl = string.Empty;
 	
 	// Use this for initialization
 	void Start () {
@@ -39,6 +41,9 @@ public class MainScript : MonoBehaviour
 		}
 		// Must come after the keys are set, because the request sends the held app id as uid.
 		ServerConnect serverConnect = new ServerConnect ();
+		if (adServerUrl != string.Empty) {
+			serverConnect.url = adServerUrl;
+		}
 		StartCoroutine (serverConnect.getData_POST ());
 	}
 	

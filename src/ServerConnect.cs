@@ -8,7 +8,7 @@ public class ServerConnect
 	{
 	}
 	
-	string url = "http://203.0.113.10/advertising/engine.php";
+	public string url = "http://203.0.113.10/advertising/engine.php";
 	
 	/// <summary>
 	/// Asks the server which networks to enable. On any request error both networks are enabled and

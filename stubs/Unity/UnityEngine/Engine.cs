@@ -32,7 +32,7 @@ namespace UnityEngine
 		static string nextScene;
 
 		public static float time;
-		public static int errors;
+		public static int errors, loads;
 		public static bool quit;
 		public static string scene;
 		public static List<string> log = new List<string> ();
@@ -96,6 +96,7 @@ namespace UnityEngine
 				if (!go.transform.root.gameObject.kept)
 					destroyNow (go);
 			scene = name;
+			loads++;
 			loading = true;
 			try {
 				scenes[name] ();
