@@ -48,8 +48,8 @@ public class MosaicScript : MonoBehaviour {
 		mosObj.setTransform ();
 		partsList.Add (mosObj);
 
-		// Random.Range with int bounds excludes the upper bound, so this yields 1 to 3.
-		int randomBGNumber = Random.Range (1, 4);
+		// Random.Range with int bounds excludes the upper bound, so this yields 1 to 4.
+		int randomBGNumber = Random.Range (1, 5);
 		switch (randomBGNumber) {
 		case 1:
 			mosaic.GetComponent<tk2dSprite>().color = convertColor (230, 12, 76);

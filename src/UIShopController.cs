@@ -48,7 +48,7 @@ public class UIShopController : MonoBehaviour {
 
 	}
 	void Buy10000Coins(){
-		Debug.Log("BUY 300 COINS");
+		Debug.Log("BUY 10000 COINS");
 	}
 	void Buy50000Coins(){
 	}
