@@ -38,6 +38,7 @@ public class AdColonyManager : MonoBehaviour {
 	}
 
 	public void init() {
+		AdColony.OnVideoFinished = OnVideoFinished;
 
 		if (!ProjectPreferences.Instance.isAmazon) {
 			//for play store

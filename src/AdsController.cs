@@ -44,6 +44,7 @@ public class AdsController : MonoBehaviour {
 
 
 	public void showAds() {
+		AdsGol.instance.showAd ();
 	}
 
 

@@ -97,6 +97,8 @@ public class AdsGol : MonoBehaviour {
 		}
 
 		configAppOdeal ();
+		configAdMob ();
+		configChartboots ();
 	}
 
 	public void showAdWithDelay() {

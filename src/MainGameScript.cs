@@ -85,7 +85,7 @@ public class MainGameScript : MonoBehaviour
 
 	void Start () 
 	{
-		freeCoins.gameObject.SetActive(false);
+		freeCoins.gameObject.SetActive(AdColonyManager.Instance.checkAvailable());
 		isPlayed=false;
 		Debug.Log("MAIN GAME SCRIPT STARTED");
 		isPassed = false;

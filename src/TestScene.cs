@@ -28,6 +28,7 @@ public class TestScene : MonoBehaviour {
 
 		var rect2 = new Rect (0.1f * Screen.width, 0.425f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
 		if(GUI.Button(rect2,"Show AdColony")) {
+			AdColonyManager.Instance.PlayAVideo ();
 		}
 
 		var rect3 = new Rect (0.1f * Screen.width, 0.55f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);

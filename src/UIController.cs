@@ -64,6 +64,7 @@ public class UIController : MonoBehaviour {
 
 	private void FacebookClicked () {
 		Debug.Log ("Facebook Pressed");
+		FBManager.Instance.postToFacebookWall ();
 	}
 
 	private void resetButtonClicked () {
