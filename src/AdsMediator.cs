@@ -67,7 +67,7 @@ public class AdsMediator
 	}
 	public void initChartBoost(){
 		if (shoudInitializeChartBoost) {
-			
+			Chartboost.CBBinding.init(chartBoostAppId, chartBoostAppSig);
 		}
 	}
 	/// <summary>

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -14,13 +17,32 @@ static class Play
 	static Play ()
 	{
 		Environment.SetEnvironmentVariable ("PLAYERPREFS", Path.Combine (Path.GetTempPath (), "game-tests-prefs.txt"));
+		serverAt (freePort ());
 	}
 
-	/// <summary>No objects, no saved progress.</summary>
+	/// <summary>No objects, no saved progress, no ad keys: as a new install's first start.</summary>
 	public static void fresh ()
 	{
 		Engine.reset ();
 		PlayerPrefs.DeleteAll ();
+		typeof (AdsMediator).GetField ("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
+	}
+
+	public static int freePort ()
+	{
+		TcpListener listener = new TcpListener (IPAddress.Loopback, 0);
+		listener.Start ();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop ();
+		return port;
+	}
+
+	/// <summary>Points the main menu's ad-settings address at a port of this machine.</summary>
+	public static string serverAt (int port)
+	{
+		string url = "http://127.0.0.1:" + port + "/advertising/engine.php";
+		Environment.SetEnvironmentVariable ("AD_SERVER_URL", url);
+		return url;
 	}
 
 	/// <summary>A first run, up to the main menu.</summary>
