@@ -18,20 +18,16 @@ public static class FacebookManager
 {
 	public static event Action sessionOpenedEvent, reauthorizationSucceededEvent;
 
-	internal static void raise (Action handlers)
-	{
-		if (handlers != null)
-			handlers ();
-	}
-
 	internal static void opened ()
 	{
-		raise (sessionOpenedEvent);
+		if (sessionOpenedEvent != null)
+			sessionOpenedEvent ();
 	}
 
 	internal static void reauthorized ()
 	{
-		raise (reauthorizationSucceededEvent);
+		if (reauthorizationSucceededEvent != null)
+			reauthorizationSucceededEvent ();
 	}
 }
 

@@ -108,11 +108,11 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Escape, Return, Space, Backspace
+		Escape
 	}
 
 	public enum RuntimePlatform
 	{
-		WindowsEditor, Android, IPhonePlayer
+		Android
 	}
 }
