@@ -38,11 +38,9 @@ static class Play
 	}
 
 	/// <summary>Points the main menu's ad-settings address at a port of this machine.</summary>
-	public static string serverAt (int port)
+	public static void serverAt (int port)
 	{
-		string url = "http://127.0.0.1:" + port + "/advertising/engine.php";
-		Environment.SetEnvironmentVariable ("AD_SERVER_URL", url);
-		return url;
+		Environment.SetEnvironmentVariable ("AD_SERVER_URL", "http://127.0.0.1:" + port + "/advertising/engine.php");
 	}
 
 	/// <summary>A first run, up to the main menu.</summary>

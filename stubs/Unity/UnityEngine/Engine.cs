@@ -142,7 +142,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a script's method by name, private ones included; what it throws is logged as an error.</summary>
-		public static void send (Component target, string name, params object[] args)
+		internal static void send (Component target, string name, params object[] args)
 		{
 			string key = target.GetType ().FullName + "." + name;
 			MethodInfo m;

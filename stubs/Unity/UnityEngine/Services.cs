@@ -202,7 +202,7 @@ namespace UnityEngine
 			Vector3 at = transform.position;
 			at.x += (point.x - Screen.width / 2f) * unitsPerPixel;
 			at.y += (point.y - Screen.height / 2f) * unitsPerPixel;
-			return new Ray (at, new Vector3 (0, 0, 1));
+			return new Ray { origin = at };
 		}
 
 		public Vector3 WorldToScreenPoint (Vector3 point)
@@ -296,8 +296,6 @@ namespace UnityEngine
 				error = e.Message;
 			}
 		}
-
-		public bool isDone { get { return request.IsCompleted; } }
 
 		internal void wait ()
 		{

@@ -90,15 +90,10 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>Always along +z: the camera is orthographic.</summary>
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-
-		public Ray (Vector3 origin, Vector3 direction)
-		{
-			this.origin = origin;
-			this.direction = direction;
-		}
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit

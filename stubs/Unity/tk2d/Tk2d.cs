@@ -25,13 +25,12 @@ public class tk2dTextMesh : MonoBehaviour
 	}
 }
 
+/// <summary>Sprites here have no size: a collider is one unit times the object's scale.</summary>
 public class tk2dSpriteCollectionSize
 {
-	public float pixelsPerMeter;
-
 	public static tk2dSpriteCollectionSize PixelsPerMeter (float pixelsPerMeter)
 	{
-		return new tk2dSpriteCollectionSize { pixelsPerMeter = pixelsPerMeter };
+		return new tk2dSpriteCollectionSize ();
 	}
 }
 
