@@ -46,8 +46,8 @@ public class MainGameScript : MonoBehaviour
 	private int madenWordLenght;
 
 	/// <summary>
-	/// Marks each position of the raw answer: 1 for a space, -1 for a letter. The array is fixed at
-	/// 16 entries, so answers longer than 16 characters do not fit.
+	/// Marks each position of the raw answer: 1 for a space, -1 for a letter. One entry more than
+	/// the answer, for the look-ahead after the last letter.
 	/// </summary>
 	int[] spaces;
 
@@ -89,9 +89,9 @@ public class MainGameScript : MonoBehaviour
 		isPlayed=false;
 		Debug.Log("MAIN GAME SCRIPT STARTED");
 		isPassed = false;
-		// Zero coins together with level 0 is taken to mean a first run, which grants 200 starting
-		// coins.
-		if (ReadDataXml.Instance.getCoinsCount() == 0 && ReadDataXml.Instance.getLevel() == 0) 
+		// Zero coins together with level 0, with no coins ever saved, is taken to mean a first run,
+		// which grants 200 starting coins.
+		if (ReadDataXml.Instance.getCoinsCount() == 0 && ReadDataXml.Instance.getLevel() == 0 && !PlayerPrefs.HasKey("coins")) 
 		{
 			ReadDataXml.Instance.saveCoinsCountToXml(200);
 			ReadDataXml.Instance.setProgressFull();
@@ -123,7 +123,7 @@ public class MainGameScript : MonoBehaviour
 
 
 
-		spaces = new int[16];
+		spaces = new int[wordLenght + 1];
 		createTiles ();
 		fillButtonsWithCharacters ();
 		loadBigSprite ();

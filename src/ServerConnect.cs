@@ -11,8 +11,8 @@ public class ServerConnect
 	public string url = "http://203.0.113.10/advertising/engine.php";
 	
 	/// <summary>
-	/// Asks the server which networks to enable. On any request error both networks are enabled and
-	/// started, so ads still run when the server cannot be reached.
+	/// Asks the server which networks to enable. On any request error, or a reply that is not XML,
+	/// both networks are enabled and started, so ads still run when the server cannot be reached.
 	/// </summary>
 	public IEnumerator getData_POST() {
 		WWWForm form = new WWWForm ();
@@ -21,9 +21,15 @@ public class ServerConnect
 		
 		WWW www = new WWW (url, form);
 		yield return www;
-		if (www.error == null) {
-			parseXml(www.text);
-		} else {
+		string error = www.error;
+		if (error == null) {
+			try {
+				parseXml(www.text);
+			} catch (XmlException e) {
+				error = e.Message;
+			}
+		}
+		if (error != null) {
 			AdsMediator.Instance.setChartBoostState(true);
 			AdsMediator.Instance.initChartBoost();
 			AdsMediator.Instance.setTapJoyState(true);

@@ -18,6 +18,12 @@ public class GameTests
 		string shown = string.Concat (Play.keys.Where (k => k.isCharacter).OrderBy (k => k.indexOfAnswerCharacter).Select (k => k.getCharacter ()));
 		Assert.Equal (Play.letters, shown);
 		Assert.Equal (0, Engine.errors);
+
+		PlayerPrefs.SetInt ("level_1", 207);
+		Play.run ("load GamePlayScene");
+		Assert.Equal ("THE BLACK EYED PEAS", Play.answer);
+		Assert.Equal (16, Engine.objects.Count (o => o.GetComponent<TilesScript> () != null));
+		Assert.Equal (0, Engine.errors);
 	}
 
 	[Fact]
@@ -94,7 +100,7 @@ public class GameTests
 		Assert.Equal (238, data.songs.Count);
 		foreach (SongsStruct song in data.songs) {
 			Assert.Matches (new Regex ("^[A-Z]+( [A-Z]+){0,3}$"), song.answer);
-			Assert.InRange (song.answer.Length, 1, 15);
+			Assert.InRange (song.answer.Replace (" ", string.Empty).Length, 1, 16);
 			Assert.IsType<Texture> (Resources.Load (song.answer));
 			Assert.IsType<Texture> (Resources.Load (song.answer + "_s"));
 		}

@@ -47,12 +47,24 @@ public class ServerTests
 	}
 
 	[Fact]
-	public void WithNoServerBothStartAndAnEmptyKeyStillAsks ()
+	public void WithNoServerOrAnEmptyReplyBothStartAndAnEmptyKeyStillAsks ()
 	{
 		Play.serverAt (Play.freePort ());
 		Play.start ();
 		Assert.Equal (1, count (chartboost));
 		Assert.Equal (1, count (tapjoy));
+
+		int port = Play.freePort ();
+		Play.serverAt (port);
+		using (HttpListener empty = new HttpListener ()) {
+			empty.Prefixes.Add ("http://127.0.0.1:" + port + "/");
+			empty.Start ();
+			empty.BeginGetContext (result => empty.EndGetContext (result).Response.Close (), null);
+			Play.start ();
+		}
+		Assert.Equal (1, count (chartboost));
+		Assert.Equal (1, count (tapjoy));
+		Assert.Equal (0, Engine.errors);
 
 		Play.fresh ();
 		TextWriter console = Console.Out;

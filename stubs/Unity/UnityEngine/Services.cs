@@ -88,6 +88,11 @@ namespace UnityEngine
 			save (key, value.ToString ("R", CultureInfo.InvariantCulture));
 		}
 
+		public static bool HasKey (string key)
+		{
+			return load ().ContainsKey (key);
+		}
+
 		public static void DeleteAll ()
 		{
 			load ().Clear ();
