@@ -85,7 +85,7 @@ public class AdColonyManager : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("fcp") == 1313) {
 			PlayerPrefs.SetInt ("fcp", 2121);
 			EtceteraAndroid.showToast ("You Have Earned 10 coins", false);
-			ReadDataXml.Instance.saveCoinsCountToXml (ReadDataXml.Instance.getCoinsCount () + 10);
+			ReadDataXml.Instance.saveCoinsCount (ReadDataXml.Instance.getCoinsCount () + 10);
 		}
 
 

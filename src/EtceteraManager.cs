@@ -74,7 +74,7 @@ public class EtceteraManager : MonoBehaviour
 			Application.OpenURL(url);
 			// Coins are added on tapping Rate, whether or not a rating is left; the label is
 			// refreshed after saving.
-			ReadDataXml.Instance.saveCoinsCountToXml(ReadDataXml.Instance.getCoinsCount() + 100);
+			ReadDataXml.Instance.saveCoinsCount(ReadDataXml.Instance.getCoinsCount() + 100);
 			MainGameScript.Instance.setCoinsLabel();
 		}
 	}

@@ -93,7 +93,7 @@ public class MainGameScript : MonoBehaviour
 		// which grants 200 starting coins.
 		if (ReadDataXml.Instance.getCoinsCount() == 0 && ReadDataXml.Instance.getLevel() == 0 && !PlayerPrefs.HasKey("coins")) 
 		{
-			ReadDataXml.Instance.saveCoinsCountToXml(200);
+			ReadDataXml.Instance.saveCoinsCount(200);
 			ReadDataXml.Instance.setProgressFull();
 		}
 		shopObject.SetActive(false);
@@ -590,9 +590,9 @@ public class MainGameScript : MonoBehaviour
 		// On the last level nothing is saved, so reloading the scene replays it with no reward.
 		if(currentLevel!=ReadDataXml.Instance.songs.Count-1)
 		{
-			ReadDataXml.Instance.saveLevelToXml((ReadDataXml.Instance.getLevel()+1));
+			ReadDataXml.Instance.saveLevel((ReadDataXml.Instance.getLevel()+1));
 			// Each solved level adds 5 coins.
-			ReadDataXml.Instance.saveCoinsCountToXml(ReadDataXml.Instance.getCoinsCount()+5);
+			ReadDataXml.Instance.saveCoinsCount(ReadDataXml.Instance.getCoinsCount()+5);
 			ReadDataXml.Instance.setProgressFull();
 		}
 
@@ -670,7 +670,7 @@ public class MainGameScript : MonoBehaviour
 			// No charge when every tile is already filled.
 			if(wordLenght!=madenWordLenght)
 			{
-				ReadDataXml.Instance.saveCoinsCountToXml(ReadDataXml.Instance.getCoinsCount()-costOfShowLetter);
+				ReadDataXml.Instance.saveCoinsCount(ReadDataXml.Instance.getCoinsCount()-costOfShowLetter);
 				setCoinsLabel();
 				// Clears all keys the player placed first, so the hinted letter goes onto its
 				// correct tile rather than the player's guesses.
@@ -735,7 +735,7 @@ public class MainGameScript : MonoBehaviour
 		{
 			if(!isPassed)
 			{
-				ReadDataXml.Instance.saveCoinsCountToXml(ReadDataXml.Instance.getCoinsCount()-costOfRemoveLetters);
+				ReadDataXml.Instance.saveCoinsCount(ReadDataXml.Instance.getCoinsCount()-costOfRemoveLetters);
 				setCoinsLabel();
 				madenWordLenght=0;
 				foreach(KeyboardButtonScript b in buttons) 
@@ -789,7 +789,7 @@ public class MainGameScript : MonoBehaviour
 			if(!isPassed)
 			{
 				resetButtonPositions();
-				ReadDataXml.Instance.saveCoinsCountToXml(ReadDataXml.Instance.getCoinsCount()-costOfShowAnswer);
+				ReadDataXml.Instance.saveCoinsCount(ReadDataXml.Instance.getCoinsCount()-costOfShowAnswer);
 				setCoinsLabel();
 				foreach(TilesScript t in tiles)
 				{
@@ -827,7 +827,7 @@ public class MainGameScript : MonoBehaviour
 		{
 			if(!isPassed)
 			{
-				ReadDataXml.Instance.saveCoinsCountToXml(ReadDataXml.Instance.getCoinsCount()-costOfMoreMoves);
+				ReadDataXml.Instance.saveCoinsCount(ReadDataXml.Instance.getCoinsCount()-costOfMoreMoves);
 				ReadDataXml.Instance.setProgressFull();
 				setProgress();
 			}

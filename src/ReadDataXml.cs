@@ -61,13 +61,13 @@ public class ReadDataXml : MonoBehaviour {
 
 	}
 
-	public void saveCoinsCountToXml (int coinsCount) {
+	public void saveCoinsCount (int coinsCount) {
 		// Stored as coins*1313+13, so 5 coins is stored as 6578.
 		PlayerPrefs.SetInt ("coins", coinsCount * 1313 + 13);
 		MainGameScript.Instance.setCoinsLabel ();
 	}
 
-	public void saveLevelToXml (int level) {
+	public void saveLevel (int level) {
 		PlayerPrefs.SetInt ("level", level * 131313 + 13);
 	}
 

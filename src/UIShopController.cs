@@ -41,7 +41,7 @@ public class UIShopController : MonoBehaviour {
 		AdsGol.instance.showAd();
 		// Reads the current count and saves it plus 50. The label is then refreshed so it shows
 		// the saved value.
-		ReadDataXml.Instance.saveCoinsCountToXml (ReadDataXml.Instance.getCoinsCount () + 50);
+		ReadDataXml.Instance.saveCoinsCount (ReadDataXml.Instance.getCoinsCount () + 50);
 		MainGameScript.Instance.setCoinsLabel ();
 	}
 	void Buy2500Coins(){

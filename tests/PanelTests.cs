@@ -71,7 +71,7 @@ public class PanelTests
 		Assert.True (shop.activeSelf);
 		Assert.Equal (60, ReadDataXml.Instance.getCoinsCount ());
 		Play.run ("click shopObject/closeButton", "wait 4");
-		ReadDataXml.Instance.saveCoinsCountToXml (260);
+		ReadDataXml.Instance.saveCoinsCount (260);
 		hint ("showAnswer");
 		Assert.Equal (60, ReadDataXml.Instance.getCoinsCount ());
 		Assert.True (MainGameScript.Instance.isPassed);
