@@ -98,7 +98,7 @@ public class AdsGol : MonoBehaviour {
 
 		configAppOdeal ();
 		configAdMob ();
-		configChartboots ();
+		configChartboost ();
 	}
 
 	public void showAdWithDelay() {
@@ -211,9 +211,9 @@ public class AdsGol : MonoBehaviour {
 		}
 	}
 
-//	Chartboots
+//	Chartboost
 
-	void configChartboots() {
+	void configChartboost() {
 		Chartboost.CBBinding.init(_chartBoostId,_chartBoostKey);
 
 		cacheChartboostInterstitial ();
@@ -248,7 +248,7 @@ public class AdsGol : MonoBehaviour {
 	/// <summary>
 	/// Also requests caching when none is held, then reports the cache state.
 	/// </summary>
-	public bool isChartbooostAvailable(){
+	public bool isChartboostAvailable(){
 		if(!Chartboost.CBBinding.hasCachedInterstitial (null)) {
 			cacheChartboostInterstitial ();
 		}

@@ -31,8 +31,8 @@ public class AdsMediator
 	/// Both flags start false. The init methods do nothing until ServerConnect turns a flag on,
 	/// from the server reply or from its error path.
 	/// </summary>
-	private bool shoudInitializeChartBoost = false;
-	private bool shoudInitializeTapJoy = false;
+	private bool shouldInitializeChartBoost = false;
+	private bool shouldInitializeTapJoy = false;
 	public void setAppId(string id){
 		appId = id;
 	}
@@ -55,18 +55,18 @@ public class AdsMediator
 	}
 
 	public void setChartBoostState(bool state){
-		shoudInitializeChartBoost = state;
+		shouldInitializeChartBoost = state;
 	}
 
 	public void setTapJoyState(bool state){
-		shoudInitializeTapJoy = state;
+		shouldInitializeTapJoy = state;
 	}
 
 	public bool getChartBoostState(){
-		return shoudInitializeChartBoost;
+		return shouldInitializeChartBoost;
 	}
 	public void initChartBoost(){
-		if (shoudInitializeChartBoost) {
+		if (shouldInitializeChartBoost) {
 			Chartboost.CBBinding.init(chartBoostAppId, chartBoostAppSig);
 		}
 	}
@@ -74,7 +74,7 @@ public class AdsMediator
 	/// Connects with whatever key and secret are held when this is called.
 	/// </summary>
 	public void initTapJoy(){
-		if (shoudInitializeTapJoy) {
+		if (shouldInitializeTapJoy) {
 			TapjoyPlugin.RequestTapjoyConnect(tapJoyAppId, tapJoyAppSecret);
 		}
 	}
@@ -84,7 +84,7 @@ public class AdsMediator
 	}
 	
 	public void showChartBoost(){
-		if(shoudInitializeChartBoost){
+		if(shouldInitializeChartBoost){
 			
 		}
 	}

@@ -38,12 +38,12 @@ public class MainGameScript : MonoBehaviour
 	/// Counts the characters of the answer with spaces at first. createTiles then subtracts the
 	/// spaces, so after Start it is the count of letters only.
 	/// </summary>
-	private int wordLenght;
+	private int wordLength;
 	/// <summary>
 	/// Number of keys now placed on tiles, hinted ones included. The answer is checked when it
-	/// reaches wordLenght.
+	/// reaches wordLength.
 	/// </summary>
-	private int madenWordLenght;
+	private int madeWordLength;
 
 	/// <summary>
 	/// Marks each position of the raw answer: 1 for a space, -1 for a letter. One entry more than
@@ -116,14 +116,14 @@ public class MainGameScript : MonoBehaviour
 		levelLabel.Commit();
 
 		// Must be set before createTiles, which reads it and then reduces it to the letter count.
-		wordLenght = ReadDataXml.Instance.songs[ReadDataXml.Instance.getRandomLevel()].answer.Length;
+		wordLength = ReadDataXml.Instance.songs[ReadDataXml.Instance.getRandomLevel()].answer.Length;
 
 
 		resetButton.enabled = false;
 
 
 
-		spaces = new int[wordLenght + 1];
+		spaces = new int[wordLength + 1];
 		createTiles ();
 		fillButtonsWithCharacters ();
 		loadBigSprite ();
@@ -299,12 +299,12 @@ public class MainGameScript : MonoBehaviour
 
 		// The thresholds apply to the length with spaces. Longer answers get smaller tiles packed
 		// closer together.
-		if(wordLenght>8)
+		if(wordLength>8)
 		{
 			scaleForTiles = 0.85f;
 			addValue = 2.1f;
 		}
-		if(wordLenght>10)
+		if(wordLength>10)
 		{
 			scaleForTiles=0.55f;
 			addValue=1.5f;
@@ -314,7 +314,7 @@ public class MainGameScript : MonoBehaviour
 		int s2 =0;
 		int s3 = 0;
 		int s4 = 0;
-		for(int i=0; i<wordLenght; i++)
+		for(int i=0; i<wordLength; i++)
 		{
 			if(ReadDataXml.Instance.songs[ReadDataXml.Instance.getRandomLevel()].answer[i].ToString()== " ")
 			{
@@ -335,12 +335,12 @@ public class MainGameScript : MonoBehaviour
 				if(s==3)s4++;
 			}
 		}
-		// From here on wordLenght counts letters only. Every later check compares against this
+		// From here on wordLength counts letters only. Every later check compares against this
 		// value.
-		wordLenght-=s;
+		wordLength-=s;
 			
 		// Centres one row. For example, 6 letters and no spaces: 0.8 - 6*2.5/2 = -6.7.
-		float x = 0.8f - ((wordLenght+s)*addValue/2f);
+		float x = 0.8f - ((wordLength+s)*addValue/2f);
 		// With two or more spaces, the first row holds only words 1 and 2. Words 3 and 4 go on a
 		// second row at y -11.4.
 		if(s>=2)
@@ -355,7 +355,7 @@ public class MainGameScript : MonoBehaviour
 			h=-9f;
 		}
 		int sp = 1;
-		for(int i=0; i<wordLenght; i++)
+		for(int i=0; i<wordLength; i++)
 		{
 			Vector3 v = new Vector3(scaleForTiles,scaleForTiles,scaleForTiles);
 
@@ -389,12 +389,12 @@ public class MainGameScript : MonoBehaviour
 	}
 	/// <summary>
 	/// Puts each answer letter on a distinct random key, then fills the remaining keys with random
-	/// letters. This needs at least wordLenght registered keys, or the retry loop never ends.
+	/// letters. This needs at least wordLength registered keys, or the retry loop never ends.
 	/// </summary>
 	private void fillButtonsWithCharacters()
 	{
 		string temp = ReadDataXml.Instance.songs[ReadDataXml.Instance.getRandomLevel()].answer.Replace(" ",string.Empty);
-		for(int i=0; i<wordLenght; i++)
+		for(int i=0; i<wordLength; i++)
 		{
 			int z = Random.Range(0,buttons.Count);
 
@@ -458,7 +458,7 @@ public class MainGameScript : MonoBehaviour
 						// keys return home. Hinted keys stay fixed.
 						if(!b.isOnTile)
 						{
-							if(madenWordLenght<wordLenght)
+							if(madeWordLength<wordLength)
 							{
 								Vector3 posForButton =b.transform.localPosition;
 								int tileIndex = -1;
@@ -480,7 +480,7 @@ public class MainGameScript : MonoBehaviour
 
 								b.isOnTile=true;
 
-								madenWordLenght++;
+								madeWordLength++;
 
 								resetButton.transform.localPosition =new Vector3(resetButton.transform.localPosition.x,resetButton.transform.localPosition.y,-4f);
 								resetButton.enabled=true;
@@ -502,8 +502,8 @@ public class MainGameScript : MonoBehaviour
 								b.isHinted=false;
 								b.indexOfTile=-1;
 								b.setDefaultPosition();
-								madenWordLenght--;
-								if(madenWordLenght==0)
+								madeWordLength--;
+								if(madeWordLength==0)
 								{
 									resetButton.transform.localPosition =new Vector3(resetButton.transform.localPosition.x,resetButton.transform.localPosition.y,1f);
 									resetButton.enabled=false;
@@ -512,7 +512,7 @@ public class MainGameScript : MonoBehaviour
 						}
 						// Runs after every toggle of a key, so a full but wrong answer plays the
 						// lose sound on each tap that keeps it full.
-						if(madenWordLenght == wordLenght && isPassed==false)
+						if(madeWordLength == wordLength && isPassed==false)
 						{
 							checkForCorrectAnswer();
 						}
@@ -534,7 +534,7 @@ public class MainGameScript : MonoBehaviour
 	{
 		string temp = ReadDataXml.Instance.songs[ReadDataXml.Instance.getRandomLevel()].answer.Replace(" ",string.Empty);
 		bool flag = true;
-		for(int i=0; i<wordLenght; i++)
+		for(int i=0; i<wordLength; i++)
 		{
 			foreach(KeyboardButtonScript b1 in buttons)
 			{
@@ -633,7 +633,7 @@ public class MainGameScript : MonoBehaviour
 	public void resetButtonPositions()
 	{
 
-		madenWordLenght=0;
+		madeWordLength=0;
 		foreach(KeyboardButtonScript b in buttons) 
 		{
 			if(!b.isDeleted)
@@ -652,7 +652,7 @@ public class MainGameScript : MonoBehaviour
 			}
 			if(b.isHinted)
 			{
-				madenWordLenght++;
+				madeWordLength++;
 			}
 
 
@@ -668,7 +668,7 @@ public class MainGameScript : MonoBehaviour
 		if(ReadDataXml.Instance.getCoinsCount()>= costOfShowLetter)
 		{
 			// No charge when every tile is already filled.
-			if(wordLenght!=madenWordLenght)
+			if(wordLength!=madeWordLength)
 			{
 				ReadDataXml.Instance.saveCoinsCount(ReadDataXml.Instance.getCoinsCount()-costOfShowLetter);
 				setCoinsLabel();
@@ -682,7 +682,7 @@ public class MainGameScript : MonoBehaviour
 						k.isOnTile=false;
 						tiles[k.indexOfTile].isEmpty=true;
 						k.indexOfTile=-1;
-						madenWordLenght--;
+						madeWordLength--;
 					}
 				}
 				int i=-1;
@@ -692,7 +692,7 @@ public class MainGameScript : MonoBehaviour
 				// at this point.
 				do 
 				{
-					i = Random.Range(0,wordLenght);
+					i = Random.Range(0,wordLength);
 					
 				} while(tiles[i].isEmpty == false);
 				
@@ -714,9 +714,9 @@ public class MainGameScript : MonoBehaviour
 				button.isHinted=true;
 				button.isOnTile=true;
 				button.setPosition(buttonPos);
-				madenWordLenght++;
+				madeWordLength++;
 
-				if(madenWordLenght == wordLenght)
+				if(madeWordLength == wordLength)
 				{
 					checkForCorrectAnswer();
 				}
@@ -737,7 +737,7 @@ public class MainGameScript : MonoBehaviour
 			{
 				ReadDataXml.Instance.saveCoinsCount(ReadDataXml.Instance.getCoinsCount()-costOfRemoveLetters);
 				setCoinsLabel();
-				madenWordLenght=0;
+				madeWordLength=0;
 				foreach(KeyboardButtonScript b in buttons) 
 				{
 					if(!b.isHinted)
@@ -766,7 +766,7 @@ public class MainGameScript : MonoBehaviour
 					}
 					else
 					{
-						madenWordLenght++;
+						madeWordLength++;
 					}
 					
 				}

@@ -28,14 +28,14 @@ public class ReadDataXml : MonoBehaviour {
 	}
 
 	public void readSongsXml () {
-		TextAsset xmlSnogs = Resources.Load ("aList") as TextAsset;
+		TextAsset xmlSongs = Resources.Load ("aList") as TextAsset;
 		XmlDocument xmlDocumentSongs = new XmlDocument ();
 		// A null resolver stops the XML from fetching external entities.
 		xmlDocumentSongs.XmlResolver = null;
 
-		if (xmlSnogs) {
+		if (xmlSongs) {
 
-			xmlDocumentSongs.LoadXml(xmlSnogs.text);
+			xmlDocumentSongs.LoadXml(xmlSongs.text);
 			XmlNodeList nodeList = xmlDocumentSongs.GetElementsByTagName("word_data");
 			int nodeNumber = 0;
 			foreach(XmlNode tmpNode in nodeList) {
