@@ -22,15 +22,15 @@ public class AnswerPanelScript : MonoBehaviour
 		}
 		// After a pass, both texts slide apart by 0.25 units each frame until artist x is above 0.
 		// From -2 this takes 9 frames.
-		if (!MainGameScript.Instance.isPassed || !(artistText.transform.localPosition.x <= 0f))
+		if (!MainGameScript.Instance.isPassed || artistText.transform.localPosition.x > 0f)
 		{
 			return;
 		}
-		Vector3 localPosition = artistText.transform.localPosition;
-		localPosition.x += 0.25f;
-		Vector3 localPosition2 = songText.transform.localPosition;
-		localPosition2.x -= 0.25f;
-		artistText.transform.localPosition = localPosition;
-		songText.transform.localPosition = localPosition2;
+		Vector3 artistPosition = artistText.transform.localPosition;
+		artistPosition.x += 0.25f;
+		Vector3 songPosition = songText.transform.localPosition;
+		songPosition.x -= 0.25f;
+		artistText.transform.localPosition = artistPosition;
+		songText.transform.localPosition = songPosition;
 	}
 }

@@ -54,10 +54,10 @@ public class EtceteraManager : MonoBehaviour
 	/// <summary>
 	/// The argument is compared with the button text passed to showAlert; Cancel does nothing.
 	/// </summary>
-	private void alertButtonClickedEvent(string positiveButton)
+	private void alertButtonClickedEvent(string clickedButton)
 	{
-		Debug.Log("alertButtonClickedEvent: " + positiveButton);
-		if (positiveButton == "Rate")
+		Debug.Log("alertButtonClickedEvent: " + clickedButton);
+		if (clickedButton == "Rate")
 		{
 			// The marker is stored before the store opens, so the prompt stays off even if the
 			// link fails.

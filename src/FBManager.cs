@@ -46,7 +46,7 @@ public class FBManager : MonoBehaviour
 			Debug.Log("SESSION IS NOT VALID");
 			FacebookAndroid.setSessionLoginBehavior(FacebookSessionLoginBehavior.WEB_VIEW);
 			// Login asks only for read access; publish access is requested once the session opens.
-			FacebookAndroid.loginWithReadPermissions(new string[1] { "basic_info" });
+			FacebookAndroid.loginWithReadPermissions(new string[] { "basic_info" });
 		}
 	}
 
@@ -67,7 +67,7 @@ public class FBManager : MonoBehaviour
 	private void sessionOpenedEvent()
 	{
 		Debug.Log("Successfully logged in to Facebook");
-		FacebookAndroid.reauthorizeWithPublishPermissions(new string[2] { "publish_stream", "publish_actions" }, FacebookSessionDefaultAudience.Everyone);
+		FacebookAndroid.reauthorizeWithPublishPermissions(new string[] { "publish_stream", "publish_actions" }, FacebookSessionDefaultAudience.Everyone);
 	}
 
 	private void reauthorizationSucceededEvent()

@@ -67,8 +67,7 @@ public class MosaicScript : MonoBehaviour {
 	}
 
 	private Color convertColor (int r, int g, int b) {
-		Color resColor = new Color (r / 255f, g / 255f, b / 255f);
-		return resColor;
+		return new Color (r / 255f, g / 255f, b / 255f);
 	}
 
 	private void randomizeParts () {

@@ -37,19 +37,17 @@ public class ReadDataXml : MonoBehaviour {
 
 			xmlDocumentSongs.LoadXml(xmlSongs.text);
 			XmlNodeList nodeList = xmlDocumentSongs.GetElementsByTagName("word_data");
-			int nodeNumber = 0;
 			foreach(XmlNode tmpNode in nodeList) {
 				XmlNodeList nodeChild = tmpNode.ChildNodes;
 				SongsStruct song = new SongsStruct();
-				foreach(XmlNode tmpIngNode in nodeChild) {
+				foreach(XmlNode childNode in nodeChild) {
 					// Only the answer child is read. Answers are upper-cased, presumably so case
 					// does not matter when they are compared.
-					if (tmpIngNode.Name == "answer") {
-						song.answer = tmpIngNode.InnerText.ToUpper();
+					if (childNode.Name == "answer") {
+						song.answer = childNode.InnerText.ToUpper();
 					}
 				}
 				songs.Add(song);
-				nodeNumber++;
 			}
 			Debug.Log("XML LOADED");
 		} else {
